@@ -1,0 +1,8 @@
+/*
+ * Declares an empty serializable MonoBehaviour with no fields or behavior.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class GoLevel10 : MonoBehaviour {
+}

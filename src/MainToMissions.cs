@@ -1,0 +1,6 @@
+using UnityEngine;
+[System.Serializable]
+public class MainToMissions : MonoBehaviour {
+
+public virtual void OnMouseUp() {Application.LoadLevel("missions");}
+}

@@ -1,0 +1,263 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Mission15 : MonoBehaviour {
+	public bool ShowAds = true;
+	public GameObject canvasSlider;
+
+	float UsedTimer;
+	int TimerMission15 = 55;
+
+	public GameObject Jedar;
+
+	public GameObject MissionCompletePanel;
+	public GameObject MissionFailedTimerOut;
+	public GameObject MissionFailedBulletsOut;
+	public GameObject WtsMissionBg;
+
+	public static bool ShowDownGUI;
+
+	public GameObject smalljedar;
+
+	public GameObject JedarAroundMe;
+
+	public GameObject TexturesObject;
+	public GameObject SniperObject;
+	public GameObject HandObj;
+
+	public bool MissionFailed;
+
+	public Text BulletNumText;
+	public Text TimerText;
+	public Text WtsMissionText;
+	public Text KilledText;
+	public Text CurrentScoreText;
+	public Text BestScoreText;
+	public Text UsedTimeText;
+	public Text UsedBulletsText;
+
+
+	float Timer = 55f;
+	int soldierMustKilled = 9;
+	public static int KilledSoldier;
+	public bool TimerCountingNow = true;
+	public float TimerScore;
+	public int BulletsScore;
+	public int ScoreSumation;
+
+	public bool ShowGUI;
+
+	public bool FailedTimerBox;
+	public bool FailedBulletsBox;
+
+
+	public void Awake () {
+		Values_Awake ();
+	}
+
+	public void Update () {
+		StartTimerFN ();
+		LevelFailedBulletsFN ();
+		LevelFailedTimerFN ();
+
+		StartCoroutine (LevelCompleteFN ());
+	}
+
+	public void LevelFailedBulletsFN () {
+		if (Shoot.BulletNum <= 0 && KilledSoldier < soldierMustKilled - 1) {
+			TimerCountingNow = false;
+			FailedBulletsBox = true;
+			canvasSlider.SetActive (false);
+			if ( !FailedTimerBox)
+				Invoke ("FailedBulletsOut", 2);
+		}
+	}
+
+	public void FailedBulletsOut () {
+		DisableShoot.LevelFailedVar = true;
+
+		HideTexturesAndObjects ();
+		MissionFailedBulletsOut.SetActive (true);
+
+		MissionFailed = true;
+		ShowDownGUI = false;
+
+		zoomIn.Zooming = false;
+		GetComponent<Animation> ().Stop ("Breathing");
+		GetComponent<Animation> ().Stop ("BreathZoom");
+
+	}
+
+	public void LevelFailedTimerFN () {
+		if (Timer <= 0) {
+			Jedar.SetActive (false);
+
+			TranslateTankT90.EscabeTime = true;
+			TranslateSoldier.EscabeTime = true;
+
+		}
+
+		if (Timer <= 0 && KilledSoldier < soldierMustKilled) {
+
+			TimerCountingNow = false;
+			DisableShoot.LevelFailedVar = true;
+			FailedTimerBox = true;
+			canvasSlider.SetActive (false);
+			if ( !FailedBulletsBox)
+				Invoke ("FailedTimeOut", 2);
+		}
+	}
+
+	public void FailedTimeOut () {
+
+		HideTexturesAndObjects ();
+		MissionFailedTimerOut.SetActive (true);
+
+		smalljedar.SetActive (false);
+		JedarAroundMe.SetActive (true);
+
+		MissionFailed = true;
+		ShowDownGUI = false;
+
+		zoomIn.Zooming = false;
+		GetComponent<Animation> ().Stop ("Breathing");
+		GetComponent<Animation> ().Stop ("BreathZoom");
+
+	}
+
+	public void StartTimerFN () {
+		if (!ButtonsManager.ShowWtsMission && TimerCountingNow) {
+			Timer -= Time.deltaTime;
+			UsedTimer += Time.deltaTime;
+			if (Timer <= 0)
+				Timer = 0;
+		}
+	}
+
+	public IEnumerator LevelCompleteFN () {
+
+		if (KilledSoldier == soldierMustKilled) {
+
+			TimerCountingNow = false;
+
+			if (FailedTimerBox == false && FailedBulletsBox == false) {
+				yield return new WaitForSeconds (2);
+
+				Scoring ();
+
+				canvasSlider.SetActive (false);
+
+				MissionCompletePanel.SetActive (true);
+
+				HideTexturesAndObjects ();
+
+				DisableShoot.Levelfinished = true;
+				ShowGUI = true;
+				ShowDownGUI	= true;
+
+				Shoot.LevelIsEnd = true;
+
+				zoomIn.Zooming = false;
+				GetComponent<Animation> ().Stop ("Breathing");
+				GetComponent<Animation> ().Stop ("BreathZoom");
+
+
+				if(PlayerPrefs.GetInt("BestScoreL15")<ScoreSumation)
+				PlayerPrefs.SetInt("BestScoreL15",ScoreSumation);
+
+				GoLevel16.LevelIsDone = true;
+
+				PlayerPrefs.SetInt("SavedLevel_L15_Done", 1);
+
+
+			}
+
+		}
+
+	}
+
+	public void Scoring () {
+		if (Timer >= 0) {
+			TimerScore = Timer * 10;
+			BulletsScore = Shoot.BulletNum * 10;
+            ScoreSumation = (int) (TimerScore + BulletsScore);
+		}
+	}
+
+	public void Values_Awake () {
+		canvasSlider.SetActive (true);
+
+		ShowAds = true;
+
+		Time.timeScale = 1;
+
+		ShowDownGUI = false;
+
+		UsedTimer = 0;
+
+		WtsMissionBg.SetActive (true);
+		ButtonsManager.ShowWtsMission = true;
+		MissionFailedBulletsOut.SetActive (false);
+		MissionFailedTimerOut.SetActive (false);
+		ShowGUI = false;
+		TexturesObject.SetActive (true);
+		SniperObject.SetActive (true);
+		HandObj.SetActive (true);
+		MissionCompletePanel.SetActive (false);
+
+		KilledSoldier = 0;
+		soldierMustKilled = 9;
+		TimerScore = 0;
+		BulletsScore = 0;
+		ScoreSumation = 0;
+		DisableShoot.LevelFailedVar = false;
+		DisableShoot.Levelfinished = false;
+
+		TimerCountingNow = true;
+
+	}
+
+	public void HideTexturesAndObjects () {
+		TexturesObject.SetActive (false);
+		SniperObject.SetActive (false);
+		HandObj.SetActive (false);
+	}
+
+	public void FixedUpdate () {
+		if (!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause)
+			TimerText.text = "" + Timer.ToString ("f2");
+
+		if (!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause) {
+			KilledText.text = "" + KilledSoldier + "/" + soldierMustKilled;
+			BulletNumText.text = "" + Shoot.BulletNum;
+		}
+
+		if (zoomIn.ShowNumbers && ShowDownGUI && ButtonsManager.ShowLevelComplete_GUI) {
+			CurrentScoreText.text = "" + "Current Score : " + ScoreSumation.ToString ("f0");
+			BestScoreText.text = "Your Best Score : " + PlayerPrefs.GetInt("BestScoreL15").ToString();
+		}
+
+		if (zoomIn.ShowNumbers && ShowGUI && ButtonsManager.ShowLevelComplete_GUI) {
+			UsedTimeText.text = "Used Time : " + UsedTimer.ToString ("f0");
+			UsedBulletsText.text = "Used Bullets : " + Shoot.UsedBulletsNum.ToString ();
+
+		}
+
+		if (ButtonsManager.ShowWtsMission) {
+			zoomIn.WtsMissionHidden = false;
+			Shoot.WtsMissionHidden = false;
+
+			WtsMissionBg.SetActive (true);
+
+			WtsMissionText.text = " You have only " + TimerMission15.ToString () + " Seconds " + "to kill " + soldierMustKilled.ToString () + " Soldiers ";
+
+		} else {
+			WtsMissionBg.SetActive (false);
+			zoomIn.WtsMissionHidden = true;
+			Shoot.WtsMissionHidden = true;
+		}
+
+	}
+
+}

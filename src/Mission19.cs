@@ -1,0 +1,195 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Boo.Lang.Runtime;
+[System.Serializable]
+public class Mission19 : MonoBehaviour{
+	public bool ShowAds = true;
+	public GameObject canvasSlider;
+	private float UsedTimer;
+	private int TimerMission19 = 20;
+	public GameObject Jedar;
+	public GameObject MissionCompletePanel;
+	public GameObject MissionFailedTimerOut;
+	public GameObject MissionFailedBulletsOut;
+	public GameObject WtsMissionBg;
+	[System.NonSerialized]
+	public static bool ShowDownGUI;
+	public GameObject smalljedar;
+	public GameObject JedarAroundMe;
+	public GameObject TexturesObject;
+	public GameObject SniperObject;
+	public GameObject HandObj;
+	public bool MissionFailed;
+	public Text BulletNumText;
+	public Text TimerText;
+	public Text WtsMissionText;
+	public Text KilledText;
+	public Text CurrentScoreText;
+	public Text BestScoreText;
+	public Text UsedTimeText;
+	public Text UsedBulletsText;
+	private float Timer = 20;
+	private int soldierMustKilled = 4;
+	[System.NonSerialized]
+	public static int KilledSoldier;
+	public bool TimerCountingNow = true;
+	public float TimerScore;
+	public int BulletsScore;
+	public int ScoreSumation;
+	public bool ShowGUI;
+	public bool FailedTimerBox;
+	public bool FailedBulletsBox;
+	public virtual void Awake() {
+		Values_Awake();
+	}
+	public virtual void  Update (){
+		StartTimerFN();
+		LevelFailedBulletsFN();
+		LevelFailedTimerFN();
+		StartCoroutine(LevelCompleteFN());
+	}
+	public virtual void LevelFailedBulletsFN (){
+		if(0>=Shoot.BulletNum && KilledSoldier<soldierMustKilled -1){
+			TimerCountingNow = false;
+			FailedBulletsBox = true;
+			canvasSlider.SetActive(false);
+			if(!FailedTimerBox){
+				Invoke("FailedBulletsOut", 2);
+			}
+		}
+	}
+	public virtual void FailedBulletsOut (){
+		DisableShoot.LevelFailedVar = true;
+		HideTexturesAndObjects();
+		MissionFailedBulletsOut.SetActive(true);
+		MissionFailed = true;
+		ShowDownGUI = false;
+		zoomIn.Zooming = false;
+		GetComponent<Animation>().Stop("Breathing");
+		GetComponent<Animation>().Stop("BreathZoom");
+	}
+	public virtual void LevelFailedTimerFN (){
+		if(!(Timer > 0)){
+			Jedar.SetActive(false);
+			TranslateTankT90.EscabeTime = true;
+			TranslateSoldier.EscabeTime = true;
+		}
+		if(!(Timer > 0) && KilledSoldier<soldierMustKilled){
+			TimerCountingNow = false;
+			DisableShoot.LevelFailedVar = true;
+			FailedTimerBox = true;
+			canvasSlider.SetActive(false);
+			if(!FailedBulletsBox){
+				Invoke("FailedTimeOut", 2);
+			}
+		}
+	}
+	public virtual void FailedTimeOut (){
+		HideTexturesAndObjects();
+		MissionFailedTimerOut.SetActive(true);
+		smalljedar.SetActive(false);
+		JedarAroundMe.SetActive(true);
+		MissionFailed = true;
+		ShowDownGUI = false;
+		zoomIn.Zooming = false;
+		GetComponent<Animation>().Stop("Breathing");
+		GetComponent<Animation>().Stop("BreathZoom");
+	}
+	public virtual void StartTimerFN (){
+		if(ButtonsManager.ShowWtsMission==false && TimerCountingNow){
+			Timer -= Time.deltaTime;
+			UsedTimer += Time.deltaTime;
+			if(!(Timer>0)){
+				Timer = 0;
+			}
+		}
+	}
+	public virtual System.Collections.IEnumerator LevelCompleteFN (){
+		if(KilledSoldier == soldierMustKilled){
+			TimerCountingNow = false;
+			if(FailedTimerBox==false && FailedBulletsBox==false){
+				yield return new WaitForSeconds(2);
+				Scoring();
+				canvasSlider.SetActive(false);
+				MissionCompletePanel.SetActive(true);
+				HideTexturesAndObjects();
+				DisableShoot.Levelfinished = true;
+				ShowGUI = true;
+				ShowDownGUI = true;
+				Shoot.LevelIsEnd = true;
+				zoomIn.Zooming = false;
+				GetComponent<Animation>().Stop("Breathing");
+				GetComponent<Animation>().Stop("BreathZoom");
+				if(PlayerPrefs.GetInt("BestScoreL19") < ScoreSumation){
+					PlayerPrefs.SetInt("BestScoreL19", ScoreSumation);
+				}
+				GoLevel20.LevelIsDone = true;
+				PlayerPrefs.SetInt("SavedLevel_L19_Done",1);
+			}
+		}
+	}
+	public virtual void Scoring (){
+		if((Timer >= 0)){
+			TimerScore = Timer * 10;
+			BulletsScore = Shoot.BulletNum * 10;
+			ScoreSumation = (int)(TimerScore + BulletsScore);
+		}
+	}
+	public virtual void Values_Awake (){
+		canvasSlider.SetActive(true);
+		ShowAds = true;
+		Time.timeScale = 1;
+		ShowDownGUI = false;
+		UsedTimer = 0;
+		WtsMissionBg.SetActive(true);
+		ButtonsManager.ShowWtsMission = true;
+		MissionFailedBulletsOut.SetActive(false);
+		MissionFailedTimerOut.SetActive(false);
+		ShowGUI = false;
+		TexturesObject.SetActive(true);
+		SniperObject.SetActive(true);
+		HandObj.SetActive(true);
+		MissionCompletePanel.SetActive(false);
+		KilledSoldier = 0;
+		soldierMustKilled = 4;
+		TimerScore = 0;
+		BulletsScore = 0;
+		ScoreSumation = 0;
+		DisableShoot.LevelFailedVar = false;
+		DisableShoot.Levelfinished = false;
+		TimerCountingNow = true;
+	}
+	public virtual void HideTexturesAndObjects (){
+		TexturesObject.SetActive(false);
+		SniperObject.SetActive(false);
+		HandObj.SetActive(false);
+	}
+	public virtual void  FixedUpdate (){
+		if(!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause){
+			TimerText.text = RuntimeServices.op_Addition("", Timer.ToString("f2"));
+		}
+		if(!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause){
+			KilledText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", KilledSoldier), "/"), soldierMustKilled);
+			BulletNumText.text = RuntimeServices.op_Addition("", Shoot.BulletNum);
+		}
+		if(zoomIn.ShowNumbers && ShowDownGUI &&  ButtonsManager.ShowLevelComplete_GUI){
+			CurrentScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("", "Current Score : "), ScoreSumation.ToString("f0"));
+			BestScoreText.text = RuntimeServices.op_Addition("Your Best Score : ", PlayerPrefs.GetInt("BestScoreL19").ToString());
+		}
+		if(zoomIn.ShowNumbers && ShowGUI &&  ButtonsManager.ShowLevelComplete_GUI){
+			UsedTimeText.text = RuntimeServices.op_Addition("Used Time : ", UsedTimer.ToString("f0"));
+			UsedBulletsText.text = RuntimeServices.op_Addition("Used Bullets : ", Shoot.UsedBulletsNum.ToString());
+		}
+		if(ButtonsManager.ShowWtsMission){
+			zoomIn.WtsMissionHidden = false;
+			Shoot.WtsMissionHidden = false;
+			WtsMissionBg.SetActive(true);
+			WtsMissionText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" You have only ", TimerMission19.ToString()), " Seconds "), "to kill "), soldierMustKilled.ToString()), " Soldiers ");
+		}
+		else{
+			WtsMissionBg.SetActive(false);
+			zoomIn.WtsMissionHidden = true;
+			Shoot.WtsMissionHidden = true;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+/*
+ * Quits the application as soon as a mouse press lands on the object carrying this component.
+ */
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class Quit : MonoBehaviour
+{
+	public virtual void OnMouseDown()
+	{
+		Application.Quit();
+	}
+}

@@ -1,0 +1,11 @@
+/*
+ * Defines a component with no members, so an object carrying it gains no behaviour from it.
+ */
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class Resume : MonoBehaviour
+{
+}
