@@ -14,7 +14,7 @@ Touch touch = Input.GetTouch (i);
 if(touch.phase== TouchPhase.Began)
 if (MuteMusicTex.HitTest(Input.GetTouch(i).position)) GetComponent<AudioSource>().Stop();
 if(touch.phase== TouchPhase.Began)
-if (MuteMusicTex.HitTest(Input.GetTouch(i).position)) GetComponent<AudioSource>().Play();
+if (CancelMute.HitTest(Input.GetTouch(i).position)) GetComponent<AudioSource>().Play();
 }
 }
 }
