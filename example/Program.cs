@@ -5,5 +5,15 @@ using UnityEngine;
 
 if (!Session.Begin(args.Length > 0 ? args[0] : "Main")) return 1;
 string line;
-while (!Host.HasQuit && (line = Console.ReadLine()) != null) Session.Execute(line);
+while (!Host.HasQuit && (line = Console.ReadLine()) != null)
+{
+    try
+    {
+        Session.Execute(line);
+    }
+    catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+    {
+        Host.Print("A command wants its words: " + line.Trim() + " (see the README)");
+    }
+}
 return 0;

@@ -74,8 +74,8 @@ public class MainMenuTests : GameTest
     public void TouchMenuIgnoresATouchOutsideItsTexture()
     {
         Start("Main");
-        Host.AddTouch(new Vector2(-20, -20), TouchPhase.Began, default);
-        Play("wait 1");
+        Obj("TouchMenu").GetComponent<GUITexture>().screenRect = new Rect(0, 0, 5, 5);
+        Play("touch PlayTexture", "touch MissionTexture", "touch ExitTexture", "wait 1");
         Assert.Equal("Main", Scene);
         Assert.False(Active("LoadingBar"));
         Assert.False(Host.HasQuit);

@@ -59,8 +59,10 @@ public class MissionTests : GameTest
     {
         Start("Mission1", "touch AtleqTex", "key left ctrl");
         Assert.Equal(0, Count("Bullet(Clone)"));
-        Play("button Xclose_Button", "touch AtleqTex", "wait 1", "touch AtleqTex", "key left ctrl");
+        Play("button Xclose_Button", "key left ctrl", "wait 1", "touch AtleqTex");
         Assert.Equal(1, Count("Bullet(Clone)"));
+        Play("wait 0.6", "touch AtleqTex", "wait 1", "key left ctrl");
+        Assert.Equal(2, Count("Bullet(Clone)"));
         Start("Mission20", "button Xclose_Button");
         Shots(4);
         Assert.Equal(3, Shoot.UsedBulletsNum);

@@ -50,7 +50,12 @@ namespace UnityEngine
         // The load takes effect at the end of the frame.
         public static void LoadLevel(int index) => Host.LoadLevel(index);
 
-        public static void LoadLevel(string name) => Host.LoadLevel(Host.BuildList.FindIndex(s => s.name == name));
+        public static void LoadLevel(string name)
+        {
+            int index = Host.BuildList.FindIndex(s => s.name == name);
+            if (index < 0) Host.Error($"Scene '{name}' is not in the build list");
+            else Host.LoadLevel(index);
+        }
 
         public static void Quit()
         {
