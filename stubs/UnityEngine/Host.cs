@@ -102,8 +102,8 @@ namespace UnityEngine
             foreach (var due in pending.ToArray())
                 if (frame > due.frame && time >= due.due - 1e-9 && pending.Remove(due))
                 {
-                    if (due.routine == null) { if (!Call(due.owner, due.method)) Error($"Invoke: {due.method} not found"); }
-                    else Resume(due);
+                    if (due.routine != null) Resume(due);
+                    else if (!Call(due.owner, due.method)) Error($"Invoke: {due.owner.GetType().Name} has no method {due.method}");
                 }
             touches.Clear();
             keysUp.Clear();
