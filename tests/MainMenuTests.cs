@@ -99,6 +99,10 @@ public class MainMenuTests : GameTest
         Assert.False(Obj("Music").GetComponent<AudioSource>().isPlaying);
         Play("touch CancelMute");
         Assert.True(Obj("Music").GetComponent<AudioSource>().isPlaying);
+        Play("button GoToMissions_Button", "wait 1", "click Back", "wait 1");
+        Assert.Equal(1, Count("Music"));
+        Play("touch MuteMusicTex");
+        Assert.False(Obj("Music").GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]

@@ -36,6 +36,9 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Host.Destroy(obj);
 
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Host.Objects.Where(o => o.activeSelf).SelectMany(o => o.Components).OfType<T>().Where(c => c).ToArray();
+
         public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
     }
 
