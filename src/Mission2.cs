@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class Mission2 : MonoBehaviour{
 	public bool ShowAds = true;
@@ -165,25 +164,25 @@ public class Mission2 : MonoBehaviour{
 	}
 	public virtual void  FixedUpdate (){
 		if(!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause){
-			TimerText.text = RuntimeServices.op_Addition("", Timer.ToString("f2"));
+			TimerText.text = "" + Timer.ToString("f2");
 		}
 		if(!ShowDownGUI && !MissionFailed && !ButtonsManager.HideGuiWhenPause){
-			KilledText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", KilledSoldier), "/"), soldierMustKilled);
-			BulletNumText.text = RuntimeServices.op_Addition("", Shoot.BulletNum);
+			KilledText.text = "" + KilledSoldier + "/" + soldierMustKilled;
+			BulletNumText.text = "" + Shoot.BulletNum;
 		}
 		if(zoomIn.ShowNumbers && ShowDownGUI &&  ButtonsManager.ShowLevelComplete_GUI){
-			CurrentScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("", "Current Score : "), ScoreSumation.ToString("f0"));
-			BestScoreText.text = RuntimeServices.op_Addition("Your Best Score : ", PlayerPrefs.GetInt("BestScoreL2").ToString());
+			CurrentScoreText.text = "" + "Current Score : " + ScoreSumation.ToString("f0");
+			BestScoreText.text = "Your Best Score : " + PlayerPrefs.GetInt("BestScoreL2").ToString();
 		}
 		if(zoomIn.ShowNumbers && ShowGUI &&  ButtonsManager.ShowLevelComplete_GUI){
-			UsedTimeText.text = RuntimeServices.op_Addition("Used Time : ", UsedTimer.ToString("f0"));
-			UsedBulletsText.text = RuntimeServices.op_Addition("Used Bullets : ", Shoot.UsedBulletsNum.ToString());
+			UsedTimeText.text = "Used Time : " + UsedTimer.ToString("f0");
+			UsedBulletsText.text = "Used Bullets : " + Shoot.UsedBulletsNum.ToString();
 		}
 		if(ButtonsManager.ShowWtsMission){
 			zoomIn.WtsMissionHidden = false;
 			Shoot.WtsMissionHidden = false;
 			WtsMissionBg.SetActive(true);
-			WtsMissionText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" You have only ", TimerMission2.ToString()), " Seconds "), "to kill "), soldierMustKilled.ToString()), " Soldiers ");
+			WtsMissionText.text = " You have only " + TimerMission2.ToString() + " Seconds " + "to kill " + soldierMustKilled.ToString() + " Soldiers ";
 		}
 		else{
 			WtsMissionBg.SetActive(false);
