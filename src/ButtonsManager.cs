@@ -39,20 +39,20 @@ public class ButtonsManager : MonoBehaviour
     public	 GameObject  WtsMissionBG;
     public virtual  void Awake ()
     {
-        ( PauseButton ) . enabled = false ;
+        PauseButton.enabled = false;
         ShowLevelComplete_GUI =  true ;
         HideGuiWhenPause =  false ;
-        ( loadingBar ) . enabled = false ;
+        loadingBar.enabled = false;
         ShowWtsMission =  true ;
     }
     public virtual  void Xclose_Button ()
     {
         Debug . Log ( "alex" ) ;
-        ( XcloseButton ) . SetActive(false);
+        XcloseButton.SetActive(false);
         // Clears the shared briefing flag and enables the pause button that Awake disabled.
         ShowWtsMission =  false ;
-        ( WtsMissionBG ) . SetActive(false);
-        ( PauseButton ) . enabled = true ;
+        WtsMissionBG.SetActive(false);
+        PauseButton.enabled = true;
     }
     public virtual  void Pause_button ()
     {
@@ -63,19 +63,19 @@ public class ButtonsManager : MonoBehaviour
             // With timeScale at 0, scaled-time updates and Invoke timers stop until something sets
             // it back to 1.
             Time.timeScale = 0 ;
-            ( canvas_Slider ) . SetActive(false);
-            ( PausedMenu ) . SetActive(true);
-            ( AllTextures ) . SetActive(false);
-            ( HandAndSniper ) . SetActive(false);
+            canvas_Slider.SetActive(false);
+            PausedMenu.SetActive(true);
+            AllTextures.SetActive(false);
+            HandAndSniper.SetActive(false);
             zoomIn . Zooming =  false ;
         }
     }
     public virtual  void Next_Mission ()
     {
-        ( CanvasCompleteMenu ) . SetActive(false);
-        ( CanvasFailedBullets ) . SetActive(false);
-        ( CanvasFailedTimer ) . SetActive(false);
-        ( loadingBar ) . enabled = true ;
+        CanvasCompleteMenu.SetActive(false);
+        CanvasFailedBullets.SetActive(false);
+        CanvasFailedTimer.SetActive(false);
+        loadingBar.enabled = true;
         // Loads by build index, so from scene index 3 this loads index 4.
         Application . LoadLevel ( Application . loadedLevel + 1 ) ;
     }
@@ -84,38 +84,38 @@ public class ButtonsManager : MonoBehaviour
         // Restored before the Invoke below, since at timeScale 0 the 0.1 second timer would never
         // run out.
         Time.timeScale = 1 ;
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "Resume" , (float)0.1f ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("Resume", 0.1f);
     }
     public virtual  void GoMainMenu_button ()
     {
-        ( CanvasCompleteMenu ) . SetActive(false);
-        ( CanvasFailedBullets ) . SetActive(false);
-        ( CanvasFailedTimer ) . SetActive(false);
-        ( loadingBar ) . enabled = true ;
+        CanvasCompleteMenu.SetActive(false);
+        CanvasFailedBullets.SetActive(false);
+        CanvasFailedTimer.SetActive(false);
+        loadingBar.enabled = true;
         Time.timeScale = 1 ;
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "MainMenu" , (float)3 ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("MainMenu", 3);
     }
     public virtual  void GoToMissions_Button ()
     {
-        ( CanvasCompleteMenu ) . SetActive(false);
-        ( CanvasFailedBullets ) . SetActive(false);
-        ( CanvasFailedTimer ) . SetActive(false);
-        ( loadingBar ) . enabled = true ;
+        CanvasCompleteMenu.SetActive(false);
+        CanvasFailedBullets.SetActive(false);
+        CanvasFailedTimer.SetActive(false);
+        loadingBar.enabled = true;
         Time.timeScale = 1 ;
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "GoMissions" , (float)3 ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("GoMissions", 3);
     }
     public virtual  void Retry_Button ()
     {
-        ( CanvasCompleteMenu ) . SetActive(false);
-        ( CanvasFailedBullets ) . SetActive(false);
-        ( CanvasFailedTimer ) . SetActive(false);
-        ( loadingBar ) . enabled = true ;
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( IntAds ) . SendMessage ( "ShowInterstitial" ) ;
-        ( this ) . Invoke ( "Retry" , (float)6 ) ;
+        CanvasCompleteMenu.SetActive(false);
+        CanvasFailedBullets.SetActive(false);
+        CanvasFailedTimer.SetActive(false);
+        loadingBar.enabled = true;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        IntAds.SendMessage("ShowInterstitial");
+        Invoke("Retry", 6);
         // Set after the retry is scheduled. Awake in the reloaded scene sets it back to true.
         ShowLevelComplete_GUI =  false ;
     }
@@ -123,13 +123,13 @@ public class ButtonsManager : MonoBehaviour
     {
         HideGuiWhenPause =  false ;
         zoomIn . Zooming =  true ;
-        ( PausedMenu ) . SetActive(false);
-        ( canvas_Slider ) . SetActive(true);
-        ( AllTextures ) . SetActive(true);
+        PausedMenu.SetActive(false);
+        canvas_Slider.SetActive(true);
+        AllTextures.SetActive(true);
         // Zoomed is cleared before the check, so the hand and sniper view is reactivated on
         // resume.
         zoomIn . Zoomed =  false ;
-        if ( !zoomIn . Zoomed ) ( HandAndSniper ) . SetActive(true) ; else ( HandAndSniper ) . SetActive(false) ;
+        if (!zoomIn.Zoomed) HandAndSniper.SetActive(true); else HandAndSniper.SetActive(false);
     }
     public virtual  void MainMenu ()
     {

@@ -18,33 +18,33 @@ public class MainMenuButtons : MonoBehaviour
     public	 AudioClip  ButtonSound;
     public virtual  void Update ()
     {
-        if ( ((Input.touches) as Array).Length  >= 1 )
+        if (Input.touches.Length >= 1)
         {
             for ( int i = 0; i<Input.touchCount; i++ )
             {
                 // A touch counts only if it also falls inside the GUITexture on this object, so
                 // button textures outside it never respond.
-                if ( Input.GetTouch ( i ) . phase ==  TouchPhase . Began && ( ( GetComponent ( typeof ( GUITexture ) ) as GUITexture )  as GUIElement ) . HitTest ( Input.GetTouch ( i ) . position ) )
+                if (Input.GetTouch(i).phase == TouchPhase.Began && GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position))
                 {
-                    if ( ( PlayTexture  as GUIElement ) . HitTest ( Input.GetTouch (  i ) . position ) )
+                    if (PlayTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-                        ( LoadingBar ) . SetActive( true ) ;
+                        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+                        LoadingBar.SetActive(true);
                         // Only the play button shows the loading bar, and it does so at once,
                         // before the delayed load starts.
-                        Invoke ( "PlayGame" , (float)0.4f ) ;
+                        Invoke("PlayGame", 0.4f);
                     }
-                    if ( ( MissionTexture  as GUIElement ) . HitTest ( Input.GetTouch (  i ) . position ) )
+                    if (MissionTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-                        ( this ) . Invoke ( "GoToMissions" , (float)0.4f ) ;
+                        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+                        Invoke("GoToMissions", 0.4f);
                     }
                     // The three checks are separate ifs, so one touch over overlapping textures
                     // would schedule each matching action.
-                    if ( ( ExitTexture  as GUIElement ) . HitTest ( Input.GetTouch (  i ) . position ) )
+                    if (ExitTexture.HitTest(Input.GetTouch(i).position))
                     {
-                        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-                        ( this ) . Invoke ( "ExitGame" , (float)0.4f ) ;
+                        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+                        Invoke("ExitGame", 0.4f);
                     }
                 }
             }

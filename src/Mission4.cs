@@ -60,7 +60,7 @@ public class Mission4 : MonoBehaviour
             FailedBulletsBox = true;
             canvasSlider.SetActive(false);
             if (!FailedTimerBox)
-                Invoke("FailedBulletsOut", (float)(2));
+                Invoke("FailedBulletsOut", 2);
         }
     }
     public virtual void FailedBulletsOut()
@@ -89,7 +89,7 @@ public class Mission4 : MonoBehaviour
             FailedTimerBox = true;
             canvasSlider.SetActive(false);
             if (!FailedBulletsBox)
-                Invoke("FailedTimeOut", (float)(2));
+                Invoke("FailedTimeOut", 2);
         }
     }
     public virtual void FailedTimeOut()
@@ -121,7 +121,7 @@ public class Mission4 : MonoBehaviour
             TimerCountingNow = false;
             if (!FailedTimerBox && !FailedBulletsBox)
             {
-                yield return new WaitForSeconds((float)(2));
+                yield return new WaitForSeconds(2);
                 Scoring();
                 canvasSlider.SetActive(false);
                 MissionCompletePanel.SetActive(true);
@@ -152,7 +152,7 @@ public class Mission4 : MonoBehaviour
     {
         canvasSlider.SetActive(true);
         ShowAds = true;
-        Time.timeScale = (float)(1);
+        Time.timeScale = 1;
         ShowDownGUI = false;
         UsedTimer = 0;
         WtsMissionBg.SetActive(true);
@@ -271,7 +271,7 @@ public class Mission5 : MonoBehaviour
             FailedBulletsBox = true;
             canvasSlider.SetActive(false);
             if (!FailedTimerBox)
-                Invoke("FailedBulletsOut", (float)(2));
+                Invoke("FailedBulletsOut", 2);
         }
     }
     public virtual void FailedBulletsOut()
@@ -300,7 +300,7 @@ public class Mission5 : MonoBehaviour
             FailedTimerBox = true;
             canvasSlider.SetActive(false);
             if (!FailedBulletsBox)
-                Invoke("FailedTimeOut", (float)(2));
+                Invoke("FailedTimeOut", 2);
         }
     }
     public virtual void FailedTimeOut()
@@ -332,7 +332,7 @@ public class Mission5 : MonoBehaviour
             TimerCountingNow = false;
             if (!FailedTimerBox && !FailedBulletsBox)
             {
-                yield return new WaitForSeconds((float)(2));
+                yield return new WaitForSeconds(2);
                 Scoring();
                 canvasSlider.SetActive(false);
                 MissionCompletePanel.SetActive(true);
@@ -363,7 +363,7 @@ public class Mission5 : MonoBehaviour
     {
         canvasSlider.SetActive(true);
         ShowAds = true;
-        Time.timeScale = (float)(1);
+        Time.timeScale = 1;
         ShowDownGUI = false;
         UsedTimer = 0;
         WtsMissionBg.SetActive(true);

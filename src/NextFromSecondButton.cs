@@ -14,13 +14,13 @@ public class NextFromSecondButton : MonoBehaviour
     public	 GameObject  ThirdPackage;
     public virtual  void OnMouseDown ()
     {
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "NextPackage" , (float)0.3f ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("NextPackage", 0.3f);
     }
     public virtual  void NextPackage ()
     {
-        ( SecondPackage ) . SetActive(false);
-        ( ThirdPackage ) . SetActive(true);
+        SecondPackage.SetActive(false);
+        ThirdPackage.SetActive(true);
     }
     public virtual  void Main ()
     {

@@ -14,13 +14,13 @@ public class NextFromThirdButton : MonoBehaviour
     public	 GameObject  FourthePackage;
     public virtual  void OnMouseDown ()
     {
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "NextPackage" , (float)0.3f ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("NextPackage", 0.3f);
     }
     public virtual  void NextPackage ()
     {
-        ( ThirdPackage ) . SetActive(false);
-        ( FourthePackage ) . SetActive(true);
+        ThirdPackage.SetActive(false);
+        FourthePackage.SetActive(true);
     }
     public virtual  void Main ()
     {

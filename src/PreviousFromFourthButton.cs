@@ -13,13 +13,13 @@ public class PreviousFromFourthButton : MonoBehaviour
     public	 AudioClip  ButtonSound;
     public virtual  void OnMouseDown ()
     {
-        ( ( GetComponent ( typeof ( AudioSource ) ) as AudioSource ) ) . PlayOneShot ( ButtonSound ) ;
-        ( this ) . Invoke ( "PrevPackage" , (float)0.3f ) ;
+        GetComponent<AudioSource>().PlayOneShot(ButtonSound);
+        Invoke("PrevPackage", 0.3f);
     }
     public virtual  void PrevPackage ()
     {
-        ( FourthPackage ) . SetActive(false);
-        ( ThirdPackage ) . SetActive(true);
+        FourthPackage.SetActive(false);
+        ThirdPackage.SetActive(true);
     }
     public virtual  void Main ()
     {
