@@ -7,7 +7,6 @@
  * outlive this instance.
  */
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -131,8 +130,8 @@ public class Shoot : MonoBehaviour
 			// The identity rotation makes the bullet's local axes match world axes, so the
 			// relative force below acts along this object's world forward, reversed by the
 			// negative multiplier.
-			Transform transform = (Transform)Object.Instantiate(Bullet, madfa3y.position, Quaternion.identity);
-			((Rigidbody)((Transform)transform).GetComponent(typeof(Rigidbody))).AddRelativeForce(this.transform.forward * qowwatDaf3);
+			Transform bullet = (Transform)Object.Instantiate(Bullet, madfa3y.position, Quaternion.identity);
+			((Rigidbody)bullet.GetComponent(typeof(Rigidbody))).AddRelativeForce(transform.forward * qowwatDaf3);
 			// Only the key path spawns this spark; ShootTouch does not.
 			Object.Instantiate(Spark, SparkObj.transform.position, Quaternion.identity);
 			timestamp = Time.time + timeBetweenShots;
@@ -142,22 +141,16 @@ public class Shoot : MonoBehaviour
 			// Recoil kick: sniper up 0.06, Hands up 0.04, Me up 4.5 and right 2. ReturnSniper
 			// subtracts exactly these amounts, so a change here must be matched there or the view
 			// drifts with every shot.
-			float num = sniper.position.y + 0.06f;
-			Vector3 position = sniper.position;
-			position.y = num;
-			sniper.position = position;
-			float num2 = Hands.position.y + 0.04f;
-			Vector3 position2 = Hands.position;
-			position2.y = num2;
-			Hands.position = position2;
-			float num3 = Me.transform.position.y + 4.5f;
-			Vector3 position3 = Me.transform.position;
-			position3.y = num3;
-			Me.transform.position = position3;
-			float num4 = Me.transform.position.x + 2f;
-			Vector3 position4 = Me.transform.position;
-			position4.x = num4;
-			Me.transform.position = position4;
+			Vector3 sniperPosition = sniper.position;
+			sniperPosition.y += 0.06f;
+			sniper.position = sniperPosition;
+			Vector3 handsPosition = Hands.position;
+			handsPosition.y += 0.04f;
+			Hands.position = handsPosition;
+			Vector3 mePosition = Me.transform.position;
+			mePosition.y += 4.5f;
+			mePosition.x += 2f;
+			Me.transform.position = mePosition;
 			// The call is looked up by method name, so renaming ReturnSniper stops the kick from
 			// being undone.
 			Invoke("ReturnSniper", 0.04f);
@@ -170,22 +163,16 @@ public class Shoot : MonoBehaviour
 	/// </summary>
 	public virtual void ReturnSniper()
 	{
-		float num = sniper.position.y - 0.06f;
-		Vector3 position = sniper.position;
-		position.y = num;
-		sniper.position = position;
-		float num2 = Hands.position.y - 0.04f;
-		Vector3 position2 = Hands.position;
-		position2.y = num2;
-		Hands.position = position2;
-		float num3 = Me.transform.position.y - 4.5f;
-		Vector3 position3 = Me.transform.position;
-		position3.y = num3;
-		Me.transform.position = position3;
-		float num4 = Me.transform.position.x - 2f;
-		Vector3 position4 = Me.transform.position;
-		position4.x = num4;
-		Me.transform.position = position4;
+		Vector3 sniperPosition = sniper.position;
+		sniperPosition.y -= 0.06f;
+		sniper.position = sniperPosition;
+		Vector3 handsPosition = Hands.position;
+		handsPosition.y -= 0.04f;
+		Hands.position = handsPosition;
+		Vector3 mePosition = Me.transform.position;
+		mePosition.y -= 4.5f;
+		mePosition.x -= 2f;
+		Me.transform.position = mePosition;
 		// Restarts the breathing sway that was stopped at fire time, but only while zoomIn.Zoomed
 		// is set.
 		if (zoomIn.Zoomed)
@@ -210,28 +197,22 @@ public class Shoot : MonoBehaviour
 		if (!DisableShoot.Levelfinished && !DisableShoot.LevelFailedVar && !(Time.time < timestamp) && BulletNum > 0)
 		{
 			((Animation)Me.GetComponent(typeof(Animation))).Stop("BreathZoom");
-			Transform transform = (Transform)Object.Instantiate(Bullet, madfa3y.position, Quaternion.identity);
-			((Rigidbody)((Transform)transform).GetComponent(typeof(Rigidbody))).AddRelativeForce(this.transform.forward * qowwatDaf3);
+			Transform bullet = (Transform)Object.Instantiate(Bullet, madfa3y.position, Quaternion.identity);
+			((Rigidbody)bullet.GetComponent(typeof(Rigidbody))).AddRelativeForce(transform.forward * qowwatDaf3);
 			timestamp = Time.time + timeBetweenShots;
 			BulletNum--;
 			UsedBulletsNum++;
 			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(BulletSound, 0.7f);
-			float num = sniper.position.y + 0.06f;
-			Vector3 position = sniper.position;
-			position.y = num;
-			sniper.position = position;
-			float num2 = Hands.position.y + 0.04f;
-			Vector3 position2 = Hands.position;
-			position2.y = num2;
-			Hands.position = position2;
-			float num3 = Me.transform.position.y + 4.5f;
-			Vector3 position3 = Me.transform.position;
-			position3.y = num3;
-			Me.transform.position = position3;
-			float num4 = Me.transform.position.x + 2f;
-			Vector3 position4 = Me.transform.position;
-			position4.x = num4;
-			Me.transform.position = position4;
+			Vector3 sniperPosition = sniper.position;
+			sniperPosition.y += 0.06f;
+			sniper.position = sniperPosition;
+			Vector3 handsPosition = Hands.position;
+			handsPosition.y += 0.04f;
+			Hands.position = handsPosition;
+			Vector3 mePosition = Me.transform.position;
+			mePosition.y += 4.5f;
+			mePosition.x += 2f;
+			Me.transform.position = mePosition;
 			Invoke("ReturnSniper", 0.04f);
 		}
 	}

@@ -21,13 +21,9 @@ public class SmoothFollow2D : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        var sm = UnityEngine.Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
-        UnityEngine.Vector3 local = thisTransform.position;
-        local.x = sm;
-        thisTransform.position = local;
-        var sm1 = UnityEngine.Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
-        UnityEngine.Vector3 local1 = thisTransform.position;
-        local1.y = sm1;
-        thisTransform.position = local1;
+        UnityEngine.Vector3 position = thisTransform.position;
+        position.x = UnityEngine.Mathf.SmoothDamp(position.x, target.position.x, ref velocity.x, smoothTime);
+        position.y = UnityEngine.Mathf.SmoothDamp(position.y, target.position.y, ref velocity.y, smoothTime);
+        thisTransform.position = position;
     }
 }
