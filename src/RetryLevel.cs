@@ -3,7 +3,6 @@
  */
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class RetryLevel : MonoBehaviour
